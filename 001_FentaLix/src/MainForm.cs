@@ -278,7 +278,7 @@ namespace FentaLix
                     Language language = activeLanguages[index];
 
                     var picBox = new PictureBox();
-                    picBox.BeginInit();
+                    ((System.ComponentModel.ISupportInitialize)(picBox)).BeginInit();
                     picBox.Anchor = AnchorStyles.Right | AnchorStyles.Top;
                     picBox.BorderStyle = BorderStyle.FixedSingle;
                     // The resource name is the lowercase ISO code plus "_flag". The Tag keeps that
@@ -296,7 +296,7 @@ namespace FentaLix
                     // anchor top-right with it.
                     pictureBox1.Controls.Add(picBox);
                     picBox.Click += OnLanguageSwitchClicked;
-                    picBox.EndInit();
+                    ((System.ComponentModel.ISupportInitialize)(picBox)).EndInit();
                 }
 
             ResumeLayout();

@@ -71,7 +71,7 @@ namespace FentaLix.Services
               do
               {
                 result = CameraDriver.UpdateCameraDatabase(IntoDumpMode(),
-                                                                       ASCIIEncoding.Default.GetBytes(databaseFilePath
+                                                                       ASCIIEncoding.Default.GetBytes(databaseFilePath + "\0"
                                                                                                       )
                                                                            );
 
@@ -118,7 +118,7 @@ namespace FentaLix.Services
             try
             {
               DllReturnCodes result = CameraDriver.UpdateWaveFile(IntoDumpMode(),
-                                                  ASCIIEncoding.Default.GetBytes(waveFilePath));
+                                                  ASCIIEncoding.Default.GetBytes(waveFilePath + "\0"));
 
               if (CameraDriver.ReturnFileSizeOver_1MBytes(result))
               {
@@ -364,7 +364,7 @@ namespace FentaLix.Services
           byte[] firmwareVersion = new byte[64];
 
           DllReturnCodes result = CameraDriver.ReadBinFileFirmwareVersion(firmwareVersion,
-                                                                          ASCIIEncoding.Default.GetBytes(firmwareFilePath));
+                                                                          ASCIIEncoding.Default.GetBytes(firmwareFilePath + "\0"));
 
             if(CameraDriver.ReturnNotDumpMode(result))
             {
@@ -442,7 +442,7 @@ namespace FentaLix.Services
             {
                 DllReturnCodes result = CameraDriver.UpgradeFirmware(IntoDumpMode(),
                                                                      ASCIIEncoding.Default.
-                                                                         GetBytes(path));
+                                                                         GetBytes(path + "\0"));
 
                 if(CameraDriver.ReturnNotDumpMode(result))
                 {
