@@ -70,8 +70,10 @@ lock = threading.Lock()
 
 
 def subscription_xml(q):
+    """The map file's link comes with errorcode 0 alone; the other answers for a served map link
+    to its shop page, and an unknown map gets no link (the program reads that as WrongMap)."""
     user, serial, map_ = q.get("username", ""), q.get("serienumber", ""), q.get("map", "")
-    link = ""
+    link = "http://www.product.example/shop/%s" % map_ if map_ in MAPS else ""
     if USERS.get(user) is None or USERS[user] != q.get("password"):
         code = 1
     elif map_ not in MAPS:
