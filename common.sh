@@ -19,7 +19,7 @@ install_missing() {
 
 # Builds the solution, then the native stand-ins into each folder given.
 build() {
-    dotnet build "$ROOT/FentaLix.sln" -nologo -v q -clp:ErrorsOnly
+    dotnet build "$ROOT/FentaLix.sln" -nologo -v q -clp:"ErrorsOnly;NoSummary"
     local dir
     for dir in "$@"; do
         gcc -shared -fPIC -o "$dir/libCD_DL_DLL.so" "$ROOT/stubs/CD_DL_DLL.c"
@@ -31,10 +31,9 @@ build() {
 start_services() {
     local port
     port=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
-    python3 "$ROOT/stubs/services.py" "$port" 2>/dev/null &
+    python3 "$ROOT/stubs/services.py" "$port" 2>/tmp/svc3.log &
     PIDS+=($!)
     export http_proxy="http://127.0.0.1:$port" STUB_URL="http://127.0.0.1:$port"
-    export no_proxy=""
     for _ in $(seq 50); do
         python3 -c "import socket; socket.create_connection(('127.0.0.1', $port))" 2>/dev/null && return
         sleep 0.1
@@ -60,3 +59,5 @@ stop_all() {
 trap stop_all EXIT
 
 export MONO_IOMAP=all
+# Without a sound card SoundPlayer blocks a pool thread for good on each beep; see stubs/asound.conf.
+export ALSA_CONFIG_PATH="$ROOT/stubs/asound.conf"

@@ -55,19 +55,23 @@ namespace FentaLix.Tests
             })) + "]}}";
         }
 
-        public static string Post(string path, string json)
+        /// <summary>Asks the stand-in itself, on a connection of its own that is closed after.</summary>
+        public static string Post(string path, string json = null)
         {
-            using (var client = new WebClient { Proxy = null })
+            var request = (HttpWebRequest)WebRequest.Create(StubUrl + path);
+            request.Proxy = null;
+            request.KeepAlive = false;
+            request.ServicePoint.Expect100Continue = false;
+            if (json != null)
             {
-                client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                return client.UploadString(StubUrl + path, json);
+                request.Method = "POST";
+                request.ContentType = "application/json";
+                using (var writer = new StreamWriter(request.GetRequestStream()))
+                    writer.Write(json);
             }
-        }
-
-        public static string Get(string path)
-        {
-            using (var client = new WebClient { Proxy = null })
-                return client.DownloadString(StubUrl + path);
+            using (var response = request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+                return reader.ReadToEnd();
         }
 
         /// <summary>Pumps the test thread's messages until the condition holds.</summary>
