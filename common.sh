@@ -42,13 +42,15 @@ start_services() {
     return 1
 }
 
-# Starts Xvfb when there is no display.
+# Starts Xvfb on a free display when there is none, and waits until it takes clients.
 ensure_display() {
     if [ -z "${DISPLAY:-}" ]; then
-        Xvfb :97 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+        local n=97
+        while [ -e "/tmp/.X$n-lock" ]; do n=$((n + 1)); done
+        Xvfb ":$n" -screen 0 1280x1024x24 >/dev/null 2>&1 &
         PIDS+=($!)
-        export DISPLAY=:97
-        sleep 1
+        export DISPLAY=":$n"
+        for _ in $(seq 50); do [ -e "/tmp/.X11-unix/X$n" ] && return; sleep 0.1; done
     fi
 }
 
