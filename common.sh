@@ -31,7 +31,7 @@ build() {
 start_services() {
     local port
     port=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
-    python3 "$ROOT/stubs/services.py" "$port" 2>/tmp/svc3.log &
+    python3 "$ROOT/stubs/services.py" "$port" 2>/dev/null &
     PIDS+=($!)
     export http_proxy="http://127.0.0.1:$port" STUB_URL="http://127.0.0.1:$port"
     for _ in $(seq 50); do
