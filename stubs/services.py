@@ -4,7 +4,8 @@ the text service, the subscription (billing) service, the download server, the m
 service and the audit trail. One plain HTTP server on 127.0.0.1; the program reaches it through
 http_proxy, so each request line holds the absolute URL and this server routes on its host and path.
 Paths under /test/, asked of this server directly, are for tests alone: they register a paid
-subscription, read the kept audit entries back and reset both. Usage: services.py [port]"""
+subscription, read the kept audit entries back, set the status the text service answers with and
+reset all three. Usage: services.py [port]"""
 import json
 import sys
 import threading
@@ -65,6 +66,7 @@ MAPS = {"CC20": "CC231120-2", "CC10": "CC231120", "CCSP": "SPP231120", "AG": "AG
 TEST_HOSTS = ("", "127.0.0.1", "localhost")  # this server itself, asked directly or through itself
 subscriptions = []  # registered by tests: {username, serienumber, map, expires}
 audit = []
+texts = {"status": "ok"}  # the status the text service answers with
 tickets = {}        # secretKey: username
 lock = threading.Lock()
 
@@ -108,12 +110,12 @@ def member(path, q):
 def route(method, host, path, q, body):
     """Returns (content type, bytes) or None for an unknown address."""
     if host == "texts.service.example" and path == "/api/Text/GetLanguages":
-        return "application/json", {"status": "ok", "data": {"languages": LANGUAGES}}
+        return "application/json", {"status": texts["status"], "data": {"languages": LANGUAGES}}
     if host == "texts.service.example" and path == "/api/Text/DownloadTextsByKey":
         rows = [{"key": "FentaLix." + k, "translations": [
             {"code": "en", "title": en, "description": ""}, {"code": "no", "title": no, "description": ""}]}
             for k, (en, no) in TEXTS.items() if ("FentaLix." + k).startswith(q.get("key", ""))]
-        return "application/json", {"status": "ok", "data": {"rows": rows}}
+        return "application/json", {"status": texts["status"], "data": {"rows": rows}}
     if host == "members.example" and path == "/api/Service/simple":
         return "text/xml", subscription_xml(q)
     if host == "downloads.example" and path == "/firmware/firmware.xml":
@@ -136,10 +138,14 @@ def route(method, host, path, q, body):
         s = json.loads(body)
         subscriptions.append({k: s.get(k, "") for k in ("username", "serienumber", "map", "expires")})
         return "application/json", {"status": "ok"}
+    if host in TEST_HOSTS and path == "/test/texts" and method == "POST":
+        texts["status"] = json.loads(body)["status"]
+        return "application/json", {"status": "ok"}
     if host in TEST_HOSTS and path == "/test/audit":
         return "application/json", {"entries": audit}
     if host in TEST_HOSTS and path == "/test/reset" and method == "POST":
         del subscriptions[:], audit[:]
+        texts["status"] = "ok"
         return "application/json", {"status": "ok"}
     return None
 

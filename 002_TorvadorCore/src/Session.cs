@@ -15,7 +15,10 @@ namespace Torvador.Core
                 {
                     lock (syncRoot)
                     {
-                        id = Guid.NewGuid();
+                        if (id == Guid.Empty)
+                        {
+                            id = Guid.NewGuid();
+                        }
                     }
                 }
 

@@ -45,7 +45,7 @@ namespace FentaLix.Tests
             Assert.False(failed.IsSuccess);
             Assert.Equal(101, failed.ErrorCode);
 
-            new AuditLoggerProxy().Log(new InvalidOperationException("Broken"), AuditEvent.None);
+            new AuditLoggerProxy().Log(new InvalidOperationException("Broken"), AuditEvent.UnhandledException);
 
             JArray entries = AuditEntries();
             Assert.Equal(new[] { "Logon successful. User - demo", "Logon failed. User - demo", "Broken" }, entries.Select(e => (string)e["message"]));

@@ -37,6 +37,20 @@ namespace FentaLix.Tests
             TestSupport.ResetTexts(File.ReadAllText("languages.json"), File.ReadAllText("translations.json"));
             using (var started = new StartedForm(resetTexts: false))
                 Assert.Equal("UPDATE FROM FILE", started.Text("UpdateButton"));
+
+            // A failed answer of the text service is not kept, so the next start asks again.
+            TestSupport.Post("/test/texts", "{\"status\":\"failed\"}");
+            try
+            {
+                using (var started = new StartedForm())
+                    Assert.Equal("[FentaLix.MainForm.UpdateButton]", started.Text("UpdateButton"));
+                Assert.False(File.Exists("languages.json"));
+                Assert.False(File.Exists("translations.json"));
+            }
+            finally
+            {
+                TestSupport.Post("/test/reset", "{}");
+            }
         }
 
         [Fact]

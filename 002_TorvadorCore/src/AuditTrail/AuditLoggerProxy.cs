@@ -21,7 +21,7 @@ namespace Torvador.Core.AuditTrail
             {
                 throw new ArgumentNullException("ex");
             }
-            Log(ex.Message, ex.ToString(), AuditEvent.UnhandledException, TraceEventType.Error);
+            Log(ex.Message, ex.ToString(), auditEvent, TraceEventType.Error);
         }
 
         public void Log(string message, AuditEvent auditEvent, TraceEventType severity = TraceEventType.Information)

@@ -16,27 +16,31 @@ namespace Torvador.Core.Helpers
         public static byte[] GetBinaryHtml(string url)
         {
             var request = WebRequest.Create(url);
-            var response = request.GetResponse();
-
-            if (response == null)
+            using (var response = request.GetResponse())
             {
-                throw new ApplicationException(string.Format("Response is null: {0}", url));
+                if (response == null)
+                {
+                    throw new ApplicationException(string.Format("Response is null: {0}", url));
+                }
+
+                var stream = response.GetResponseStream();
+
+                if (stream == null)
+                {
+                    throw new ApplicationException(string.Format("ResponseStream is null: {0}", url));
+                }
+
+                // The whole content is read, whatever its size.
+                var reader = new BinaryReader(stream);
+                var content = new MemoryStream();
+                reader.BaseStream.CopyTo(content);
+                byte[] buffer = content.ToArray();
+
+                response.Close();
+                reader.Close();
+
+                return buffer;
             }
-
-            var stream = response.GetResponseStream();
-
-            if (stream == null)
-            {
-                throw new ApplicationException(string.Format("ResponseStream is null: {0}", url));
-            }
-
-            var reader = new BinaryReader(stream);
-            byte[] buffer = reader.ReadBytes(1000000);
-
-            response.Close();
-            reader.Close();
-
-            return buffer;
         }
 
         public static string GetHtml(string url, string user = null, string password = null, int timeout = 5000)
@@ -105,6 +109,7 @@ namespace Torvador.Core.Helpers
 
                 if (responseStream == null)
                 {
+                    response.Close();
                     throw new ApplicationException(string.Format("ResponseStream is null: {0}", request.RequestUri));
                 }
 

@@ -60,7 +60,12 @@ namespace Torvador.Core.Localization
                 {
                     Logger.Info("Content is empty, let's download from url={0}", uri.ToString());
                     content = HttpRequest.GetHtml(uri.ToString(), timeout: timeout);
-                    WriteToFile(content, fileName);
+
+                    // Only an answer with status ok is kept, so a failed one is downloaded again.
+                    if (Newtonsoft.Json.Linq.JObject.Parse(content)["status"].SafeValue("failed").Equals("ok"))
+                    {
+                        WriteToFile(content, fileName);
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -119,7 +119,7 @@ namespace Torvador.Core.Localization
 
                     if (string.IsNullOrEmpty(localCode))
                     {
-                        break;
+                        continue;
                     }
 
                     translation[localCode].Title = translations["title"].SafeValue(string.Empty);
@@ -134,7 +134,8 @@ namespace Torvador.Core.Localization
 
         internal Text GetFallbackText(string language)
         {
-            var languages = TextProvider.GetLanguages();
+            // A copy is sorted: the provider's list is shared by every thread.
+            var languages = new List<Language>(TextProvider.GetLanguages());
             languages.Sort();
 
             var index = GetLanguageIndex(languages, language);
