@@ -1,8 +1,9 @@
 /* Stand-in for CD_DL_DLL.dll, the native driver of the speed-camera detector, and for the device
    itself. Built as libCD_DL_DLL.so beside FentaLix.exe, with the entry points CdDlDll declares.
    The device is a key=value text file (port, serial, firmware, distributor, database, module,
-   waves) named by the environment variable CD_DL_DEVICE; with no such file no device is
-   connected. Updates write the file back. Answers use CdDlDll.InternalReturnCode's numbers. */
+   waves, busy) named by the environment variable CD_DL_DEVICE; with no such file no device is
+   connected, and a busy one never reports back on a database update. Updates write the file
+   back. Answers use CdDlDll.InternalReturnCode's numbers. */
 #include <dirent.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -10,9 +11,9 @@
 #include <string.h>
 #include <sys/stat.h>
 
-#define KEYS 7
-static const char *keys[KEYS] = {"port", "serial", "firmware", "distributor", "database", "module", "waves"};
-enum { PORT, SERIAL, FIRMWARE, DISTRIBUTOR, DATABASE, MODULE, WAVES };
+#define KEYS 8
+static const char *keys[KEYS] = {"port", "serial", "firmware", "distributor", "database", "module", "waves", "busy"};
+enum { PORT, SERIAL, FIRMWARE, DISTRIBUTOR, DATABASE, MODULE, WAVES, BUSY };
 static char device[KEYS][1024];
 static int dump_port;
 
@@ -140,6 +141,7 @@ int WP_CD_DL_UPDATE_CAMERA_DB(unsigned char comPort, const char *folder)
 {
     char path[1024], line[1024];
     if (!in_dump_mode(comPort)) return 0x1A;
+    if (device[BUSY][0]) return 0x0C;
     unix_path(path, sizeof path, folder, "CameraDB.sr");
     if (first_line(path, line, sizeof line) < 0) return 0x33;
     if (!line[0]) return 0x34;

@@ -320,12 +320,25 @@ namespace FentaLix
 
         /// <summary>
         /// EndInvoke must be called on the same delegate that BeginInvoke ran. Any exception from
-        /// UpdateDatabase is rethrown here, on the thread pool thread.
+        /// UpdateDatabase is rethrown here, on the thread pool thread, and shown as the message.
+        /// EnableForm sits in finally, so the buttons come back after the update ends.
         /// </summary>
         private void EndUpdateDatabase(IAsyncResult ar)
         {
             var action = (Action<SubscriptionServiceWrapper>)ar.AsyncState;
-            action.EndInvoke(ar);
+            try
+            {
+                action.EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                LogService.LogError(ex.ToString());
+                Message(ex.Message, true);
+            }
+            finally
+            {
+                EnableForm();
+            }
         }
 
         /// <summary>
@@ -367,7 +380,8 @@ namespace FentaLix
         /// Runs on a thread pool thread. UpgradeFirmware returns NeedUpgrade only when the AG3
         /// confirmation is not accepted, which stops here with no database update. After Upgraded
         /// the user is asked to click update again, and the database is not updated in this run.
-        /// Only DoNothing chains on to UpdateDatabase.
+        /// Only DoNothing chains on to UpdateDatabase, whose end enables the form again; every other
+        /// end, a failure among them, enables it here.
         /// </summary>
         private void EndUpgradeFirmware(IAsyncResult ar)
         {
@@ -377,12 +391,24 @@ namespace FentaLix
                 throw new ArgumentNullException("ar");
 
             var func = (Func<SubscriptionServiceWrapper, double, ModuleName, UpgradeFirmwareResult>)ar.AsyncState;
-            UpgradeFirmwareResult res = func.EndInvoke(ar);
+            UpgradeFirmwareResult res;
+            try
+            {
+                res = func.EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                LogService.LogError(ex.ToString());
+                Message(ex.Message, true);
+                EnableForm();
+                return;
+            }
 
             UpgradeFirmwareStatus status = res.Status;
             if (status == UpgradeFirmwareStatus.NeedUpgrade)
             {
                 Message(TranslationHelper.GetText("FentaLix.MainForm.ErrorUpgradeInterrupted"), false);
+                EnableForm();
                 return;
             }
 
@@ -390,6 +416,7 @@ namespace FentaLix
             {
                 MessageBox.Show(TranslationHelper.GetText("FentaLix.MainForm.NewFirmware"), TranslationHelper.GetText("FentaLix.ApplicationTitle"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
                 Message(TranslationHelper.GetText("FentaLix.MainForm.ClickOnUpdate"), false);
+                EnableForm();
                 return;
             }
 
@@ -552,18 +579,20 @@ namespace FentaLix
             Message(string.Empty, false);
 
             // login form
-            var loginForm = new LoginForm();
-            loginForm.ShowDialog(this);
-
-            if (loginForm.DialogResult != DialogResult.OK)
+            using (var loginForm = new LoginForm())
             {
-                return;
-            }
+                loginForm.ShowDialog(this);
 
-            // These text boxes are the credential source for the subscription wrapper below and
-            // for btnUpdateFirmware_Click.
-            txtUsername.Text = loginForm.Username;
-            txtPassword.Text = loginForm.Password;
+                if (loginForm.DialogResult != DialogResult.OK)
+                {
+                    return;
+                }
+
+                // These text boxes are the credential source for the subscription wrapper below and
+                // for btnUpdateFirmware_Click.
+                txtUsername.Text = loginForm.Username;
+                txtPassword.Text = loginForm.Password;
+            }
 
             // download and update
             Message(TranslationHelper.GetText("FentaLix.MainForm.DownloadingLatest"), false);
@@ -583,7 +612,8 @@ namespace FentaLix
             //step 1: new firmware, if there is any
             var func = new Func<SubscriptionServiceWrapper, double, ModuleName, UpgradeFirmwareResult>(UpgradeFirmware);
             // The delegate is passed as its own state so EndUpgradeFirmware can call EndInvoke on
-            // the same instance.
+            // the same instance. The form stays disabled until the update ends.
+            DisableForm();
             func.BeginInvoke(ss, currentAppVersionInfo.FirmwareVersion, currentAppVersionInfo.ModuleName, EndUpgradeFirmware, func);
         }
 
@@ -668,13 +698,12 @@ namespace FentaLix
         }
 
         /// <summary>
-        /// Runs on a thread pool thread. The form is disabled first and EndUpdateSound re-enables
-        /// it, including after the early failure return. Sound files are read from wav\original or
-        /// wav\diskret under the startup folder.
+        /// Runs on a thread pool thread. The click disables the form before this starts and
+        /// EndUpdateSound re-enables it, including after the early failure return. Sound files are
+        /// read from wav\original or wav\diskret under the startup folder.
         /// </summary>
         private UpdateSoundPackageResult UpdateSound(SoundPackageType type)
         {
-            DisableForm();
             string path;
             try
             {
@@ -714,10 +743,16 @@ namespace FentaLix
                 {
                     if (moduleName == ModuleName.AG3)
                     {
-                        var confirmForm = new ConfirmFirmwareUpgrade();
-                        confirmForm.ShowDialog(this);
+                        // The dialog is created and shown on the UI thread, which owns this form.
+                        var confirmed = (DialogResult)Invoke(new Func<DialogResult>(() =>
+                        {
+                            using (var confirmForm = new ConfirmFirmwareUpgrade())
+                            {
+                                return confirmForm.ShowDialog(this);
+                            }
+                        }));
 
-                        if (confirmForm.DialogResult != DialogResult.OK)
+                        if (confirmed != DialogResult.OK)
                             return new UpgradeFirmwareResult(UpgradeFirmwareStatus.NeedUpgrade, ss);
                     }
 
@@ -745,12 +780,14 @@ namespace FentaLix
 
         private void btnDiskretSound_Click(object sender, EventArgs e)
         {
+            DisableForm();
             var func = new Func<SoundPackageType, UpdateSoundPackageResult>(UpdateSound);
             func.BeginInvoke(SoundPackageType.Discrete, EndUpdateSound, func);
         }
 
         private void btnOrginalSound_Click(object sender, EventArgs e)
         {
+            DisableForm();
             var func = new Func<SoundPackageType, UpdateSoundPackageResult>(UpdateSound);
             func.BeginInvoke(SoundPackageType.Original, EndUpdateSound, func);
         }
@@ -790,6 +827,10 @@ namespace FentaLix
         private void btnUpdateFirmware_Click(object sender, EventArgs e)
         {
             var cc = ReadDatabaseVersion();
+            if (cc == null)
+            {
+                return;
+            }
             
             var ss = new SubscriptionService(txtUsername.Text, txtPassword.Text, string.Format("{0}", cc.SerialNumber), cc.Map);
             

@@ -143,6 +143,9 @@ namespace FentaLix.Tests
 
         public void Dispose()
         {
+            // An update's end enables the form through Invoke, which needs this thread: it must
+            // have run before the form goes.
+            TestSupport.Pump(() => Control<Button>("UpdateButton").Enabled);
             // Each MainForm stays subscribed to LanguageChanged; the closed form must not be.
             typeof(LanguageSwitcher).GetField("LanguageChanged", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Form.Close();
@@ -164,6 +167,7 @@ namespace FentaLix.Tests
         public DialogResult Login = DialogResult.OK;
         public DialogResult Confirm = DialogResult.OK;
         public int Confirmations;
+        public int ConfirmationThread;
         private readonly Thread thread;
         private volatile bool stop;
 
@@ -198,7 +202,11 @@ namespace FentaLix.Tests
                     else if (dialog is ConfirmFirmwareUpgrade)
                     {
                         Confirmations++;
-                        dialog.BeginInvoke(new Action(() => dialog.DialogResult = Confirm));
+                        dialog.BeginInvoke(new Action(() =>
+                        {
+                            ConfirmationThread = Thread.CurrentThread.ManagedThreadId;
+                            dialog.DialogResult = Confirm;
+                        }));
                     }
                     else if (dialog.GetType().Name == "MessageBoxForm")
                     {

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using FentaLix.Services;
 using Xunit;
@@ -19,9 +21,12 @@ namespace FentaLix.Tests
             using (var started = new StartedForm())
             using (var dialogs = KnownUser())
             {
-                started.Control<Button>("UpdateButton").PerformClick();
+                Button update = started.Control<Button>("UpdateButton");
+                update.PerformClick();
+                Assert.False(update.Enabled);
 
                 Assert.True(started.WaitForMessage("Click UPDATE again to update the database"), started.Message);
+                Assert.True(TestSupport.Pump(() => update.Enabled));
                 Assert.Contains("New firmware is installed on the device.", dialogs.Messages);
                 Assert.Equal("2.2", started.Device("firmware"));
                 started.Control<Button>("btnReadFromGPS").PerformClick();
@@ -41,6 +46,7 @@ namespace FentaLix.Tests
 
                 Assert.True(started.WaitForMessage("The firmware upgrade was interrupted"), started.Message);
                 Assert.Equal(1, dialogs.Confirmations);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, dialogs.ConfirmationThread);
                 Assert.Equal("3.0", started.Device("firmware"));
             }
         }
@@ -83,11 +89,61 @@ namespace FentaLix.Tests
                     Assert.Equal("CC231120-2", started.Device("database"));
                     Assert.Equal("CC231120-2", started.Text("txtDatabaseVersion"));
                     Assert.False(File.Exists(CruiceControlService.FirmwarePath + "\\CameraDB.sr"));
+
+                    // A device that never reports back fails the update after a few tries.
+                    File.AppendAllText(started.DevicePath, "busy=1\n");
+                    Assert.True(TestSupport.Pump(() => started.Control<Button>("UpdateButton").Enabled));
+                    started.Control<Button>("UpdateButton").PerformClick();
+                    Assert.True(started.WaitForMessage("Error while updating the device: Ok"), started.Message);
                 }
             }
             finally
             {
                 TestSupport.Post("/test/reset", "{}");
+            }
+        }
+
+        [Fact]
+        public void Update_ShowsTheErrorWhereTheServicesCannotBeReached()
+        {
+            // CD101 fails at the firmware check; EMPTY-DB skips it and fails at the subscription.
+            foreach (string module in new[] { "CD101", "EMPTY-DB" })
+            using (var started = new StartedForm(TestSupport.DefaultDevice.Replace("CD101", module)))
+            using (KnownUser())
+            {
+                IWebProxy proxy = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+                try
+                {
+                    string unreachable = Assert.Throws<WebException>(() => WebRequest.Create("http://downloads.example/").GetResponse()).Message;
+                    Button update = started.Control<Button>("UpdateButton");
+                    update.PerformClick();
+
+                    Assert.True(TestSupport.Pump(() => update.Enabled), started.Message);
+                    Assert.Equal(unreachable, started.Message);
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = proxy;
+                }
+            }
+        }
+
+        [Fact]
+        public void SaveFirmware_SavesTheFirmwareOfTheModuleAsked()
+        {
+            var service = new SubscriptionService("demo", "demo123", "012345", "CC20");
+            string path = Path.GetTempFileName();
+            try
+            {
+                Assert.True(service.SaveFirmware(path, ModuleName.CD101));
+                Assert.StartsWith("2.2", File.ReadAllText(path));
+                Assert.True(service.SaveFirmware(path, ModuleName.AG3));
+                Assert.StartsWith("3.1", File.ReadAllText(path));
+            }
+            finally
+            {
+                File.Delete(path);
             }
         }
     }

@@ -217,8 +217,8 @@ namespace FentaLix.Services
         }
 
         /// <summary>
-        /// Several predicates here compare against the same code, return_read_null_device_info, so
-        /// they give the same answer for any result.
+        /// ReturnReadNullSerialNumberInfo and ReturnReadNullDeviceInfo compare against the same
+        /// code, return_read_null_device_info, so they give the same answer for any result.
         /// </summary>
         public bool ReturnReadNullSerialNumberInfo(DllReturnCodes result)
         {
@@ -227,7 +227,7 @@ namespace FentaLix.Services
 
         public bool ReturnCanNotReadSerialNumberInfo(DllReturnCodes result)
         {
-            return DllReturnCodes.return_read_null_device_info == result;
+            return DllReturnCodes.return_can_not_read_device_info == result;
         }
 
         public bool ReturnReadSerialNumberSuccessful(DllReturnCodes result)

@@ -68,6 +68,7 @@ namespace FentaLix.Services
             try
             {
               DllReturnCodes result;
+              int attempts = 0;
               do
               {
                 result = CameraDriver.UpdateCameraDatabase(IntoDumpMode(),
@@ -99,9 +100,13 @@ namespace FentaLix.Services
                 {
                   throw new ApplicationException("Read Null Device Info error");
                 }
-              } while (CameraDriver.ReturnDeviceNotReport(result));
+                else if (CameraDriver.ReturnDeviceNotReport(result))
+                {
+                  Thread.Sleep(100);
+                }
+              } while (CameraDriver.ReturnDeviceNotReport(result) && ++attempts < 3);
 
-              if(CameraDriver.ReturnUpdateDbFail(result))
+              if(CameraDriver.ReturnUpdateDbFail(result) || CameraDriver.ReturnDeviceNotReport(result))
               {
                   throw new ApplicationException("Failed to update database");
               }
@@ -422,7 +427,9 @@ namespace FentaLix.Services
                     Console.WriteLine(string.Format("Trying {0}", i));
                     Console.WriteLine(ex.ToString());
                     Thread.Sleep(100);
-                    ExitDumpMode();
+                    // The result is not checked: a device that never went into dump mode may
+                    // refuse to leave it, and the retry and the port scan must still run.
+                    CameraDriver.ExitDumpMode();
                 }
             }
 

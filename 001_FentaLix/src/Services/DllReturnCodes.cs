@@ -18,6 +18,7 @@ namespace FentaLix.Services
         return_exit_dump_mode_successful = CdDlDll.InternalReturnCode.return_exit_dump_mode_successful,
         return_not_dump_mode = CdDlDll.InternalReturnCode.return_not_dump_mode,
         return_read_null_device_info = CdDlDll.InternalReturnCode.return_read_null_device_info,
+        return_can_not_read_device_info = CdDlDll.InternalReturnCode.return_can_not_read_device_info,
         return_read_device_info_successful = CdDlDll.InternalReturnCode.return_read_device_info_successful,
         return_error_bin_file_path = CdDlDll.InternalReturnCode.return_error_bin_file_path,
         return_can_not_open_bin_file = CdDlDll.InternalReturnCode.return_can_not_open_bin_file,

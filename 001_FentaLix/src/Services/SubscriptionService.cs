@@ -15,6 +15,7 @@ namespace FentaLix.Services
 
     private byte[] _MapData;
     private byte[] _Firmware;
+    private ModuleName _FirmwareModule;
 
     public enum ErrorCode
     {
@@ -89,10 +90,11 @@ namespace FentaLix.Services
 
     private byte[] Firmware(ModuleName moduleName)
     {
-      // Download firmware.
-      if (_Firmware == null)
+      // Download firmware, again when another module asks.
+      if (_Firmware == null || _FirmwareModule != moduleName)
       {
         _Firmware = HttpRequest.GetBinaryHtml(FirmwareUrl(moduleName));
+        _FirmwareModule = moduleName;
       }
       return _Firmware;
     }
@@ -117,10 +119,12 @@ namespace FentaLix.Services
         {
             try
             {
-                FileStream writer = File.Create(filename);
-                writer.Write(MapData, 0, MapData.Length);
-                writer.Flush();
-                writer.Close();
+                using (FileStream writer = File.Create(filename))
+                {
+                    writer.Write(MapData, 0, MapData.Length);
+                    writer.Flush();
+                    writer.Close();
+                }
                 return true;
             }
             catch (Exception ex)
