@@ -3,7 +3,7 @@
 # The device is $CD_DL_DEVICE, or else a fresh copy of stubs/device.txt.
 source "$(dirname "$0")/common.sh"
 install_missing
-OUT="$ROOT/001_FentaLix/bin/Debug/net48"
+OUT="$ROOT/FentaLix/bin/Debug/net48"
 build "$OUT"
 start_services
 if [ -z "${CD_DL_DEVICE:-}" ]; then
