@@ -619,10 +619,10 @@ namespace FentaLix
 
         /// <summary>
         /// Runs on a thread pool thread and shows progress through Message, which marshals to the
-        /// UI thread. Only DatabaseVersions entries equal to msg.Map are processed. If none
+        /// UI thread. Only DatabaseVersions entries equal to ss.Map are processed. If none
         /// matches, or the map read back differs, it ends with ErrorUpdateDatabase.
         /// </summary>
-        private void UpdateDatabase(SubscriptionServiceWrapper msg)
+        private void UpdateDatabase(SubscriptionServiceWrapper ss)
         {
             Logger.Info("Starting UpdateDatabase");
 
@@ -630,15 +630,15 @@ namespace FentaLix
             {
                 foreach (string dbVersion in CruiceControlService.DatabaseVersions)
                 {
-                    if (msg.Map == dbVersion)
+                    if (ss.Map == dbVersion)
                     {
-                        msg.Map = dbVersion;
-                        msg.MapData = null;
+                        ss.Map = dbVersion;
+                        ss.MapData = null;
                         // Errorcode is read right after ParseToSelf, with MapData cleared
                         // beforehand.
-                        msg.ParseToSelf();
+                        ss.ParseToSelf();
 
-                        switch (msg.Errorcode)
+                        switch (ss.Errorcode)
                         {
                             case SubscriptionService.ErrorCode.Ok:
                                 Message(TranslationHelper.GetText("FentaLix.MainForm.ExecutingUpdate"), false);
@@ -647,7 +647,7 @@ namespace FentaLix
                                 Message(TranslationHelper.GetText("FentaLix.MainForm.WrongSerialnumber"), false);
                                 return;
                             default:
-                                Message(String.Format(TranslationHelper.GetText("FentaLix.MainForm.ErrorUnknown"), msg.Errorcode), false);
+                                Message(String.Format(TranslationHelper.GetText("FentaLix.MainForm.ErrorUnknown"), ss.Errorcode), false);
                                 return;
                         }
 
@@ -655,7 +655,7 @@ namespace FentaLix
 
                         // A failed save only shows a message. The device update below is still
                         // attempted from the firmware folder.
-                        if (!msg.SaveMap(cameraDatabasePath))
+                        if (!ss.SaveMap(cameraDatabasePath))
                         {
                             Message(TranslationHelper.GetText("FentaLix.MainForm.ErrorSavingMapFile"), true);
                         }
@@ -664,7 +664,7 @@ namespace FentaLix
                             service.UpdateCameraDatabase(CruiceControlService.FirmwarePath);
                         } catch (Exception ex) {
                             Logger.ErrorException("Error UpdateDatabase", ex);
-                            Message(String.Format(TranslationHelper.GetText("FentaLix.MainForm.ErrorUpdating"), msg.Errorcode), false);
+                            Message(String.Format(TranslationHelper.GetText("FentaLix.MainForm.ErrorUpdating"), ss.Errorcode), false);
                             LogService.LogError(ex.ToString());
                             return;
                         }
@@ -690,7 +690,7 @@ namespace FentaLix
                     }
                 }
 
-                Message(String.Format(TranslationHelper.GetText("FentaLix.MainForm.ErrorUpdateDatabase"), msg.Errorcode), false);
+                Message(String.Format(TranslationHelper.GetText("FentaLix.MainForm.ErrorUpdateDatabase"), ss.Errorcode), false);
                 LogService.LogError("Error updating CC");
             }
 

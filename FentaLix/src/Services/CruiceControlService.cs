@@ -237,14 +237,14 @@ namespace FentaLix.Services
             long[] serialNumber = new long[100];
             byte[] databaseVersion = new byte[100];
             byte[] firmwareVersion = new byte[100];
-            byte[] sNInfo = new byte[100];
+            byte[] moduleInfo = new byte[100];
             byte[] distributorName = new byte[100];
             byte comPort;
             DllReturnCodes result;
             try
             {
                 comPort = IntoDumpMode();
-                result = CameraDriver.ReadDatabaseVersion(comPort, serialNumber, firmwareVersion, distributorName, databaseVersion, sNInfo);
+                result = CameraDriver.ReadDatabaseVersion(comPort, serialNumber, firmwareVersion, distributorName, databaseVersion, moduleInfo);
 
                 if(CameraDriver.ReturnNotDumpMode(result))
                 {
@@ -265,7 +265,7 @@ namespace FentaLix.Services
                 else if (CameraDriver.ReturnReadSerialNumberSuccessful(result))
                 {
                     CultureInfo provider = CultureInfo.CreateSpecificCulture("en");
-                    string moduleName = Encoding.ASCII.GetString(sNInfo).Trim(new char[] { '\0' }).Split(';')[0];
+                    string moduleName = Encoding.ASCII.GetString(moduleInfo).Trim(new char[] { '\0' }).Split(';')[0];
                     ModuleName name;
                     switch (moduleName)
                     {
