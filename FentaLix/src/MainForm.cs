@@ -268,7 +268,7 @@ namespace FentaLix
 
             // establish which languages that will be drawn
             var activeLanguages = new List<Language>();
-            activeLanguages.AddRange(TextProvider.GetLanguages().ToArray());
+            activeLanguages.AddRange(TextProvider.GetLanguages());
             activeLanguages.Reverse();
 
             // draw language switcher
@@ -626,7 +626,7 @@ namespace FentaLix
         {
             Logger.Info("Starting UpdateDatabase");
 
-            using (var hourGlass = new HourGlass())
+            using (new HourGlass())
             {
                 foreach (string dbVersion in CruiceControlService.DatabaseVersions)
                 {
@@ -736,7 +736,7 @@ namespace FentaLix
             if (moduleName == ModuleName.EMPTY_DB)
                 return new UpgradeFirmwareResult(UpgradeFirmwareStatus.DoNothing, ss);
 
-            using (var hourGlass = new HourGlass())
+            using (new HourGlass())
             {
                 double newFirmwareVersion = ss.GetLatestFirmwareVersion(moduleName);
                 if (newFirmwareVersion > currentFirmwareversion)

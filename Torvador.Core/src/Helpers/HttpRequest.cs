@@ -31,13 +31,12 @@ namespace Torvador.Core.Helpers
                 }
 
                 // The whole content is read, whatever its size.
-                var reader = new BinaryReader(stream);
                 var content = new MemoryStream();
-                reader.BaseStream.CopyTo(content);
+                stream.CopyTo(content);
                 byte[] buffer = content.ToArray();
 
                 response.Close();
-                reader.Close();
+                stream.Close();
 
                 return buffer;
             }
@@ -68,8 +67,7 @@ namespace Torvador.Core.Helpers
 
         public static JObject GetJson(Uri url, string user = null, string password = null)
         {
-            var result =  GetHtml(url.ToString(), user, password);
-            return JObject.Parse(result);
+            return JObject.Parse(GetHtml(url.ToString(), user, password));
         }
 
         public static JObject PostJson(Uri url, JObject data)
@@ -84,9 +82,7 @@ namespace Torvador.Core.Helpers
                 streamWriter.Write(data.ToString());
             }
 
-            var httpResponse = DecodeResponse(request);
-            var result = JObject.Parse(httpResponse);
-            return result;
+            return JObject.Parse(DecodeResponse(request));
         }
 
         private static string StripQuery(string url)

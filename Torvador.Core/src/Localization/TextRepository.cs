@@ -78,8 +78,7 @@ namespace Torvador.Core.Localization
             }
 
             var json = Newtonsoft.Json.Linq.JObject.Parse(content);
-            var obj = (T)Activator.CreateInstance(typeof(T));
-            return obj.FromJson(json);
+            return new T().FromJson(json);
         }
 
         private static string GetAppSetting(string key, bool required = true)
