@@ -118,7 +118,7 @@ namespace Torvador.Core.Localization
 
         private void WriteToFile(string content, string fileName)
         {
-            Logger.Info("Stringing WriteToFile(content,filename={0}", fileName);
+            Logger.Info("Starting WriteToFile(content,filename={0}", fileName);
             FileMode mode = File.Exists(fileName) ? FileMode.Truncate : FileMode.CreateNew;
 
             using (FileStream fs = File.Open(fileName, mode, FileAccess.ReadWrite, FileShare.None))
